@@ -191,6 +191,7 @@ public class Drag_Latest1 : MonoBehaviour {
 	public void  OnMouseUp (){
 		
 		Cursor.visible = true ;
+		this.gameObject.transform.position = setPosOnUP;
 
 		if(tool_working_sound)
 		{

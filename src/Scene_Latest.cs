@@ -75,8 +75,8 @@ public class Scene_Latest : MonoBehaviour
     {
 
         // Sends the item at GameManager's index_array back to its marker; iTween then calls the
-        // method named by Enable_Drag_function on this object.
-        iTween.MoveTo(Arrays[GameManager.Instance.index_array], iTween.Hash("Position", ArrayPosition[GameManager.Instance.index_array].transform.position, "time", 1.5f, "delay", 0, "easetype", iTween.EaseType.easeInBack, "oncomplete", GameManager.Instance.Enable_Drag_function, "oncompletetarget", this.gameObject));
+        // method that Oil_Rotate_Latest stored as oil_rotate_function2 on this object.
+        iTween.MoveTo(Arrays[GameManager.Instance.index_array], iTween.Hash("Position", ArrayPosition[GameManager.Instance.index_array].transform.position, "time", 1.5f, "delay", 0, "easetype", iTween.EaseType.easeInBack, "oncomplete", GameManager.Instance.oil_rotate_function2, "oncompletetarget", this.gameObject));
 
     }
 
