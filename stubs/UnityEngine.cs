@@ -255,12 +255,16 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-        /// <summary>Adds the component, and first whatever its RequireComponent attributes ask for.</summary>
+        /// <summary>Adds the component, and first whatever its RequireComponent attributes ask for; as a scene
+        /// would, its public arrays start empty.</summary>
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (!components.Any(c => r.m_Type0.IsInstanceOfType(c))) AddComponent(r.m_Type0);
-            return Attach((Component)Activator.CreateInstance(type, true));
+            var c = Attach((Component)Activator.CreateInstance(type, true));
+            foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+            return c;
         }
 
         public T[] GetComponentsInChildren<T>()
