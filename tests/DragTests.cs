@@ -74,11 +74,17 @@ public class DragTests
         drag.folder_name = "tools";
         drag.onMouseDownSprite = "down";
         drag.onMouseUpSprite = "up";
+        drag.Arrow = World.Sprite("arrow");
+        drag.arrowSelf_position = World.Sprite("above tool", -3, 2).transform;
+        drag.arrowNext_position = World.Sprite("above area", 3, 2).transform;
         var slider = World.Add<Drag_Latest1>(World.Sprite("slider", -3, -3));
         Host.Frame();
 
         World.Point(-3, 0);
         tool.SendMessage("OnMouseDown");
+        Host.Run(0.3f);
+        Is.Near(3f, drag.Arrow.transform.position.x);
+        Assert.InRange(drag.Arrow.transform.position.y, 1.79f, 1.95f);
         World.Point(0, 1);
         tool.SendMessage("OnMouseDrag");
         tool.SendMessage("OnMouseUp");
@@ -86,6 +92,13 @@ public class DragTests
         Assert.False(drag.tool_working_sound.isPlaying);
         Assert.False(drag.Where_To_Tool_Work.activeSelf);
         Assert.Equal("tools/up", tool.GetComponent<SpriteRenderer>().sprite.name);
+        Host.Run(0.3f);
+        Is.Near(-3f, drag.Arrow.transform.position.x);
+        tool.SendMessage("OnMouseDown");
+        drag.Functionality_Off();
+        Assert.False(drag.tool_working_sound.isPlaying);
+        Assert.False(drag.Where_To_Tool_Work.activeSelf);
+        Assert.Equal(0f, drag.Arrow.GetComponent<SpriteRenderer>().color.a);
 
         World.Point(-3, -3);
         slider.gameObject.SendMessage("OnMouseDown");
@@ -116,15 +129,22 @@ public class DragTests
         Is.At(drag.gameObject, 3, 0.5f);
     }
 
-    [Fact]
-    public void CountLimitsFireOnlyOnReachingThemExactly()
+    /// <summary>A Drag1 brush at (-3, 0) that paints inside a 2 by 2 area at (3, 0) onto canvas/layer.</summary>
+    static Drag1 Brush()
     {
-        World.New();
         var paint = World.Add<Drag1>(World.Sprite("brush", -3, 0));
         paint.Rects = new[] { World.Sprite("area", 3, 0, 2, 2) };
         paint.color_paint_child = new[] { new GameObject("canvas") };
         World.Child(paint.color_paint_child[0], "layer");
         paint.paint_object = World.Prefab("paint");
+        return paint;
+    }
+
+    [Fact]
+    public void CountLimitsFireOnlyOnReachingThemExactly()
+    {
+        World.New();
+        var paint = Brush();
         paint.fixed_position = World.Sprite("fixed", 3, 0);
         paint.target_object = Receiver();
         paint.function_Name = "ApplicationQuit1";
@@ -209,11 +229,8 @@ public class DragTests
     public void BrushStampsPaintAtThePointerUnderTheFirstLayer()
     {
         World.New();
-        var paint = World.Add<Drag1>(World.Sprite("brush", -3, 0));
-        paint.Rects = new[] { World.Sprite("area", 3, 0, 2, 2) };
-        paint.color_paint_child = new[] { new GameObject("canvas") };
-        var layer = World.Child(paint.color_paint_child[0], "layer");
-        paint.paint_object = World.Prefab("paint");
+        var paint = Brush();
+        var layer = paint.color_paint_child[0].transform.GetChild(0).gameObject;
         Host.Frame();
         World.Point(-3, 0);
         paint.gameObject.SendMessage("OnMouseDown");

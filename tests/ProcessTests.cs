@@ -6,17 +6,24 @@ public class ProcessTests
 {
     static Collider Piece(GameObject panel, string name) { return World.Add<BoxCollider>(World.Child(panel, name)); }
 
+    /// <summary>An eraser tip with a Drag, counting the pieces under its panel.</summary>
+    static CollissionScript Tip(int limit, int scriptNumber)
+    {
+        var tip = World.Add<CollissionScript>(new GameObject("tip"));
+        World.Add<Drag>(tip.gameObject);
+        tip.check_component = new GameObject("panel");
+        tip.CollisionCounterLimit = limit;
+        tip.Particles1 = World.Prefab("finish");
+        tip.ScriptNumber = scriptNumber;
+        return tip;
+    }
+
     [Fact]
     public void EraserDestroysPiecesUnderItsPanelAndCountsThem()
     {
         World.New();
-        var tip = World.Add<CollissionScript>(new GameObject("tip"));
-        World.Add<Drag>(tip.gameObject);
-        tip.check_component = new GameObject("panel");
-        tip.CollisionCounterLimit = 2;
+        var tip = Tip(2, 0);
         tip.Particles = World.Prefab("spark");
-        tip.Particles1 = World.Prefab("finish");
-        tip.ScriptNumber = 0;
         var a = Piece(tip.check_component, "a");
         var b = Piece(tip.check_component, "b");
         var stranger = World.Add<BoxCollider>(World.Sprite("stranger"));
@@ -41,12 +48,7 @@ public class ProcessTests
     public void EraserFinishesAtItsLimitAt200And300AndKeepsDragForScripts2And3()
     {
         World.New();
-        var tip = World.Add<CollissionScript>(new GameObject("tip"));
-        World.Add<Drag>(tip.gameObject);
-        tip.check_component = new GameObject("panel");
-        tip.CollisionCounterLimit = 1;
-        tip.Particles1 = World.Prefab("finish");
-        tip.ScriptNumber = 2;
+        var tip = Tip(1, 2);
         Host.Frame();
         for (int i = 0; i < 301; i++) tip.gameObject.SendMessage("OnTriggerEnter", Piece(tip.check_component, "p" + i));
         Assert.Equal(3, World.Clones("finish"));

@@ -248,6 +248,7 @@ public class SceneTests
     {
         World.New();
         var panel = World.Add<SetActiveAndDeAective>(new GameObject("panel"));
+        panel.Particles = World.Prefab("glow");
         var choices = new[] { World.Child(panel.gameObject, "choice0"), World.Child(panel.gameObject, "choice1") };
         var shown = World.Sprite("dress");
         var detail = World.Child(shown, "detail");
@@ -274,6 +275,7 @@ public class SceneTests
         panel.Active_Deactive(5);
         Assert.False(choices[0].activeSelf || choices[1].activeSelf);
         Assert.Equal(5, GameManager.Instance.help_store_value);
+        Assert.Equal(3, World.Clones("glow"));
     }
 
     [Fact]
