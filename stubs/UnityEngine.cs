@@ -158,7 +158,7 @@ namespace UnityEngine
             var engine = typeof(Host).Assembly;
             for (var t = from.GetType(); t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && (f.IsPublic || t.Assembly == engine))
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || t.Assembly == engine))
                         f.SetValue(to, Remap(f.GetValue(from), map));
         }
 
