@@ -18,7 +18,7 @@ public class iTween : MonoBehaviour
     Hashtable args;
     double begin;
     bool running, stopped, forward = true;
-    float duration;
+    float duration, length;
     Vector3[] points;
     Color colorFrom;
 
@@ -112,7 +112,7 @@ public class iTween : MonoBehaviour
                 points = new[] { from, from };
                 break;
         }
-        float length = 0f;
+        length = 0f;
         for (int i = 1; i < points.Length; i++) length += (points[i] - points[i - 1]).magnitude;
         duration = args.ContainsKey("time") ? Number(args, "time", 1f) : args.ContainsKey("speed") ? length / Number(args, "speed", 1f) : 1f;
     }
@@ -143,8 +143,6 @@ public class iTween : MonoBehaviour
     /// <summary>The point at share t of the way along the points, by length.</summary>
     Vector3 Along(float t)
     {
-        float length = 0f;
-        for (int i = 1; i < points.Length; i++) length += (points[i] - points[i - 1]).magnitude;
         if (length <= 0f) return Vector3.Lerp(points[0], points[points.Length - 1], t);
         float left = t * length;
         for (int i = 1; i < points.Length; i++)
