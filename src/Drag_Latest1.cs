@@ -191,7 +191,6 @@ public class Drag_Latest1 : MonoBehaviour {
 	public void  OnMouseUp (){
 		
 		Cursor.visible = true ;
-		this.gameObject.transform.position = setPosOnUP;
 
 		if(tool_working_sound)
 		{

@@ -106,7 +106,7 @@ public class DragTests
         slider.gameObject.SendMessage("OnMouseDrag");
         Is.At(slider.gameObject, 0, -3);
         slider.gameObject.SendMessage("OnMouseUp");
-        Is.At(slider.gameObject, -3, -3);
+        Is.At(slider.gameObject, 0, -3);
     }
 
     [Fact]
