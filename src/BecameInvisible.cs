@@ -12,12 +12,12 @@ public class BecameInvisible : MonoBehaviour
 	void OnBecameInvisible()
 	{
 		Debug.Log("calling...");
-		gameObject.GetComponent<SpriteRenderer>().enabled=false;
+		gameObject.GetComponent<SpriteRenderer>().color=new Color(1.0f,1.0f,1.0f,0.0f);
 	
 	}
 	void OnBecameVisible()
 	{
 		Debug.Log("calling...");
-		gameObject.GetComponent<SpriteRenderer>().enabled=true;
+		gameObject.GetComponent<SpriteRenderer>().color=new Color(1.0f,1.0f,1.0f,1.0f);
 	}
 }

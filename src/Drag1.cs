@@ -119,8 +119,10 @@ public class Drag1 : MonoBehaviour {
 				GameObject paint = (GameObject)Instantiate(paint_object, new Vector3(dragPosition.x, dragPosition.y, 0f), Quaternion.identity);
 				paint.transform.parent = color_paint_child[0].transform.GetChild(0).transform;
 				if (tool_fix_sound) {
-					AudioSource source = gameObject.AddComponent<AudioSource>();
-					source.playOnAwake = false;
+					if (GetComponent<AudioSource>() == null) {
+						AudioSource source = gameObject.AddComponent<AudioSource>();
+						source.playOnAwake = false;
+					}
 					GetComponent<AudioSource>().PlayOneShot(tool_fix_sound);
 				}
 				if (Arrow) {
@@ -216,7 +218,7 @@ public class Drag1 : MonoBehaviour {
 		if (mobility_particles) {
 			mobility_particles.Stop();
 		}
-		if (arrowSelf_position) {
+		if (Arrow) {
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
 		if (Where_To_Tool_Work) {

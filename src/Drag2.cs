@@ -140,8 +140,10 @@ public class Drag2 : MonoBehaviour {
 					paint.transform.parent = color_paint_child[0].transform.GetChild(0).transform;
 				}
 				if (tool_fix_sound) {
-					AudioSource source = gameObject.AddComponent<AudioSource>();
-					source.playOnAwake = false;
+					if (GetComponent<AudioSource>() == null) {
+						AudioSource source = gameObject.AddComponent<AudioSource>();
+						source.playOnAwake = false;
+					}
 					GetComponent<AudioSource>().PlayOneShot(tool_fix_sound);
 				}
 				if (Arrow) {
@@ -253,7 +255,7 @@ public class Drag2 : MonoBehaviour {
 		if (mobility_particles) {
 			mobility_particles.Stop();
 		}
-		if (arrowSelf_position) {
+		if (Arrow) {
 			Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 		}
 		if (Where_To_Tool_Work) {

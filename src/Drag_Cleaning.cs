@@ -54,6 +54,7 @@ public class Drag_Cleaning : MonoBehaviour{
    public GameObject empty;
 	public GameObject instaniate_position;
 	bool test;
+	bool mouse_down;
 	public bool reset_on_off ;
 	public GameObject instaniate_objet;
 	public string multi_tool_name = "multi_tool";
@@ -123,6 +124,7 @@ public class Drag_Cleaning : MonoBehaviour{
 	/// </summary>
 	IEnumerator OnMouseDown(){
 		
+		mouse_down = true;
 		// The offset keeps the grab point under the cursor, so the tool doesn't jump to it.
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		Vector3 curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
@@ -241,6 +243,11 @@ public class Drag_Cleaning : MonoBehaviour{
 
 				// This is the new per-area share. For example, 20 grid cells give 0.05.
 				GetComponent<CollissionScript1> ().green_image_value_temp = 1f / GetComponent<CollissionScript1> ().CollisionCounterLimit;
+
+				// A release during the waits has already undone the press, so its effects don't start.
+				if (!mouse_down) {
+					yield break;
+				}
 
 
 
@@ -562,6 +569,7 @@ public class Drag_Cleaning : MonoBehaviour{
 	/// </summary>
 	void OnMouseUp(){
 
+		mouse_down = false;
 		Cursor.visible = true;
 
 		// setPosOnUP is static, so this restores whatever position the last press on any tool
@@ -761,7 +769,7 @@ GameObject clone_another = Instantiate (limit_object_instantiate, new Vector3 (i
 		if (mobility_particles) {
 			mobility_particles.Stop ();
 		}
-		if (arrowSelf_position) {
+		if (Arrow) {
 
 
 			Arrow.GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, 0f);

@@ -138,8 +138,11 @@ public class Drag_Latest1 : MonoBehaviour {
 								Debug.Log("testtttt");
 								if(tool_fix_sound)
 								{
-									AudioSource Toolvoice = this.gameObject.AddComponent<AudioSource>();
-									Toolvoice.playOnAwake = false ;
+									if(this.GetComponent<AudioSource>() == null)
+									{
+										AudioSource Toolvoice = this.gameObject.AddComponent<AudioSource>();
+										Toolvoice.playOnAwake = false ;
+									}
 									this.GetComponent<AudioSource>().PlayOneShot(tool_fix_sound);
 								}
 								if(Arrow)
@@ -269,7 +272,7 @@ public class Drag_Latest1 : MonoBehaviour {
 			mobility_particles.Stop();
 		}
 
-		if(arrowSelf_position)
+		if(Arrow)
 		{
 			Arrow.GetComponent<SpriteRenderer>().color=new Color(1f,1f,1f,0f);
 		}

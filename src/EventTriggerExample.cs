@@ -4,7 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Drag handler for a tool sprite. The tool follows the pointer, snaps onto fixed_position once the
-/// pointer is inside Rects[0], and goes back to its drag start on release.
+/// pointer is inside Rects[0], removing this handler, and an unplaced tool goes back to its drag
+/// start on release.
 /// </summary>
 public class EventTriggerExample : EventTrigger
 {
@@ -131,9 +132,11 @@ public class EventTriggerExample : EventTrigger
 				
 							if (tool_fix_sound) {
 								
+								if (GetComponent<AudioSource>() == null) {
 								var gameObj = gameObject.AddComponent<AudioSource> ();
 								
 								gameObj.playOnAwake = false;										
+								}
 								GetComponent<AudioSource>().PlayOneShot(tool_fix_sound);			
 							}	
 							if (Arrow) {
@@ -147,7 +150,7 @@ public class EventTriggerExample : EventTrigger
 								gameObject.transform.localScale=fixed_position.transform.localScale;
 								gameObject.GetComponent<SpriteRenderer> ().sortingOrder = fixed_position.GetComponent<SpriteRenderer> ().sortingOrder;
 								
-								Destroy (gameObject.GetComponent<Drag_Latest>());
+								Destroy (gameObject.GetComponent<EventTriggerExample>());
 								if(gameObject.GetComponent<Oil_Rotate_Latest>())
 								{
 									gameObject.GetComponent<Oil_Rotate_Latest>().enabled=true;

@@ -14,7 +14,7 @@ public class JallyEffect : MonoBehaviour {
     {
 		// Offsets are added to the starting scale, e.g. 1 and 1 become 0.85 and 1.2.
 		iTween.ScaleTo (gameObject, iTween.Hash ("x", gameObject.transform.localScale.x + ScaleEffectX, "y", gameObject.transform.localScale.y + ScaleEffectY, "time",time, "easeType", iTween.EaseType.easeInOutBounce, "looptype", iTween.LoopType.pingPong));
-			iTween.RotateTo (gameObject, iTween.Hash ("z", gameObject.transform.localScale.z + RotateEffectZ, "time",time, "easeType", iTween.EaseType.easeInOutBack, "looptype", iTween.LoopType.pingPong));
+			iTween.RotateTo (gameObject, iTween.Hash ("z", gameObject.transform.eulerAngles.z + RotateEffectZ, "time",time, "easeType", iTween.EaseType.easeInOutBack, "looptype", iTween.LoopType.pingPong));
     }
 
     // Update is called once per frame

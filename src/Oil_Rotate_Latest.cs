@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Oil_Rotate_Latest : MonoBehaviour {
 
@@ -86,7 +87,14 @@ public class Oil_Rotate_Latest : MonoBehaviour {
 		{
 			for(int i = 0 ; i < things_scale.Length ; i++)
 			{
-				iTween.ScaleTo(things_scale[i],iTween.Hash("scale", Vector3.one, "time", Itween_time , "delay" , Itween_delay , "oncomplete", "Oil_Function2", "oncompletetarget", this.gameObject));
+				Hashtable scale_hash = iTween.Hash("scale", Vector3.one, "time", Itween_time , "delay" , Itween_delay);
+				// The tweens end together, so only the first one calls Oil_Function2.
+				if(i == 0)
+				{
+					scale_hash.Add("oncomplete", "Oil_Function2");
+					scale_hash.Add("oncompletetarget", this.gameObject);
+				}
+				iTween.ScaleTo(things_scale[i],scale_hash);
 
 			}
 		}

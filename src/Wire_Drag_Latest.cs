@@ -379,8 +379,7 @@ public class Wire_Drag_Latest : MonoBehaviour
             mobility_particles.Stop();
         }
 
-        // Hides the arrow only when arrowSelf_position is set, and Arrow must then be assigned.
-        if (arrowSelf_position)
+        if (Arrow)
         {
             Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         }

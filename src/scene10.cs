@@ -20,10 +20,10 @@ public class scene10 : MonoBehaviour {
     {
         Loading_Bar.SetActive(true);
         GameObject.Find("Button_Grid").transform.position = new Vector3(874, -450,0);
-        GameObject.Find("next_button (1))").transform.position = new Vector3(5.16f, 4.58f, 0);
-        GameObject.Find("back_button (2))").transform.position = new Vector3(5.16f, 4.58f, 0);
+        GameObject.Find("next_button (1)").transform.position = new Vector3(5.16f, 4.58f, 0);
+        GameObject.Find("back_button (2)").transform.position = new Vector3(5.16f, 4.58f, 0);
         GameObject.Find("back_button (1)").transform.position = new Vector3(5.16f, 4.58f, 0);
-        GameObject.Find("back_button (2))").transform.position = new Vector3(5.16f, 4.58f, 0);
+        GameObject.Find("back_button (2)").transform.position = new Vector3(5.16f, 4.58f, 0);
         GameObject.Find("bottom-bar").transform.position = new Vector3(15.16f, 4.58f, 0);
         GameObject.Find("Active_Deactive").transform.position = new Vector3(435.16f, 4.58f, 0);
         GameObject.Find("next_button").transform.position = new Vector3(15.16f, 4.58f, 0);

@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 
 /// <summary>
 /// Drag handler for a tool sprite: follows the pointer, snaps into place inside the first Rects
-/// bounds, and counts completed snaps on the shared GameManager.
+/// bounds, removing this handler, and counts completed snaps on the shared GameManager.
 /// </summary>
 public class test_drag : EventTrigger {
 
@@ -116,10 +116,12 @@ public class test_drag : EventTrigger {
 									GameObject.Find ("cow").GetComponent<SpriteRenderer>().color = new Color (1, 1, 1, 0);
 
 									if (tool_fix_sound) {
-										// Each snap adds another AudioSource; PlayOneShot goes
-										// through the first one GetComponent finds.
-										AudioSource m_AudioSource = gameObject.AddComponent<AudioSource> ();
-										m_AudioSource.playOnAwake = false;
+										// An AudioSource is added only when the tool has none;
+										// PlayOneShot goes through the first one GetComponent finds.
+										if (GetComponent<AudioSource> () == null) {
+											AudioSource m_AudioSource = gameObject.AddComponent<AudioSource> ();
+											m_AudioSource.playOnAwake = false;
+										}
 										GetComponent<AudioSource> ().PlayOneShot (tool_fix_sound);
 									}
 
@@ -134,7 +136,7 @@ public class test_drag : EventTrigger {
 										gameObject.transform.localRotation = fixed_position.transform.localRotation;
 										gameObject.transform.localScale = fixed_position.transform.localScale;
 										gameObject.GetComponent<SpriteRenderer> ().sortingOrder = fixed_position.GetComponent<SpriteRenderer> ().sortingOrder;
-										Destroy (gameObject.GetComponent<Drag_Latest> ());
+										Destroy (gameObject.GetComponent<test_drag> ());
 
 										if (gameObject.GetComponent<Oil_Rotate_Latest> ()) {
 											gameObject.GetComponent<Oil_Rotate_Latest> ().enabled = true;

@@ -107,6 +107,8 @@ public class DragTests
         Is.At(slider.gameObject, 0, -3);
         slider.gameObject.SendMessage("OnMouseUp");
         Is.At(slider.gameObject, 0, -3);
+        slider.arrowSelf_position = drag.arrowSelf_position;
+        slider.Functionality_Off();
     }
 
     [Fact]
@@ -162,17 +164,23 @@ public class DragTests
     }
 
     [Fact]
-    public void EventTriggerDragHidesTheCowPlacesTheToolAndReturnsOnEnd()
+    public void EventTriggerDragHidesTheCowPlacesTheToolForGoodAndReturnsAnUnplacedOne()
     {
         World.New();
         var cow = World.Sprite("cow");
+        var area = World.Sprite("area", 3, 0, 2, 2);
         var trigger = World.Add<EventTriggerExample>(World.Sprite("tool", -3, 0));
-        trigger.Rects = new[] { World.Sprite("area", 3, 0, 2, 2) };
+        trigger.Rects = new[] { area };
         trigger.fixed_position = World.Sprite("fixed", 3, 0.5f);
         trigger.target_object = Receiver();
         trigger.function_Name = "ApplicationQuit1";
         trigger.drag_couting_limit = 1;
+        var snapper = World.Add<test_drag>(World.Sprite("snapper", -3, 3));
+        snapper.Rects = new[] { area };
+        snapper.fixed_position = World.Sprite("fixed2", 3, -0.5f);
         var other = World.Add<test_drag>(World.Sprite("other", -3, -3));
+        other.Rects = new[] { World.Sprite("pad", 1, -1, 2, 2) };
+        other.tool_fix_sound = new AudioClip();
         Host.Frame();
 
         World.Point(-3, 0);
@@ -185,16 +193,30 @@ public class DragTests
         trigger.OnDrag(new PointerEventData());
         Is.At(trigger.gameObject, 3, 0.5f);
         Assert.Equal(1, World.Logged("quit"));
-        trigger.OnEndDrag(new PointerEventData());
-        Is.At(trigger.gameObject, -3, 0);
+        World.Point(-3, 3);
+        snapper.OnBeginDrag(new PointerEventData());
+        World.Point(3, 0);
+        snapper.OnDrag(new PointerEventData());
+        Host.Frame();
+        // The event system reaches only the handlers left on a tool, and a placed tool has none.
+        foreach (var placed in new[] { trigger.gameObject, snapper.gameObject })
+        {
+            placed.SendMessage("OnDrag", new PointerEventData());
+            placed.SendMessage("OnEndDrag", new PointerEventData());
+        }
+        Is.At(trigger.gameObject, 3, 0.5f);
+        Is.At(snapper.gameObject, 3, -0.5f);
+        Assert.Equal(1, GameManager.Instance.drag_couting);
 
         cow.GetComponent<SpriteRenderer>().color = Color.white;
         World.Point(-3, -3);
         other.OnBeginDrag(new PointerEventData());
         World.Point(1, -1);
         other.OnDrag(new PointerEventData());
+        other.OnDrag(new PointerEventData());
         Is.At(other.gameObject, 1, -1);
         Assert.Equal(0f, cow.GetComponent<SpriteRenderer>().color.a);
+        Assert.Single(other.gameObject.GetComponentsInChildren<AudioSource>());
         other.OnEndDrag(new PointerEventData());
         Is.At(other.gameObject, -3, -3);
     }
@@ -231,6 +253,8 @@ public class DragTests
         World.New();
         var paint = Brush();
         var layer = paint.color_paint_child[0].transform.GetChild(0).gameObject;
+        paint.tool_fix_sound = new AudioClip();
+        paint.arrowSelf_position = new GameObject("rest").transform;
         Host.Frame();
         World.Point(-3, 0);
         paint.gameObject.SendMessage("OnMouseDown");
@@ -241,8 +265,12 @@ public class DragTests
         paint.gameObject.SendMessage("OnMouseDrag");
         Assert.Equal(1, layer.transform.childCount);
         Is.At(layer.transform.GetChild(0).gameObject, 3, 0.5f);
+        paint.gameObject.SendMessage("OnMouseDrag");
+        Assert.Equal(2, layer.transform.childCount);
+        Assert.Single(paint.gameObject.GetComponentsInChildren<AudioSource>());
         paint.gameObject.SendMessage("OnMouseUp");
         Is.At(paint.gameObject, -3, 0);
+        paint.Functionality_Off();
     }
 
     [Fact]
@@ -268,6 +296,8 @@ public class DragTests
         brush.scroll_stop_start = scroll.gameObject;
         brush.active_paint_style = 1;
         brush.setPosOnUP1 = new GameObject("home");
+        brush.tool_fix_sound = new AudioClip();
+        brush.arrowSelf_position = new GameObject("rest").transform;
         Host.Frame();
 
         World.Point(-3, 0);
@@ -279,10 +309,13 @@ public class DragTests
         brush.gameObject.SendMessage("OnMouseDrag");
         Assert.Equal(1, layer1.transform.childCount);
         Is.At(layer1.transform.GetChild(0).gameObject, 3, 0.75f);
+        brush.gameObject.SendMessage("OnMouseDrag");
+        Assert.Single(brush.gameObject.GetComponentsInChildren<AudioSource>());
         brush.gameObject.SendMessage("OnMouseUp");
         Is.At(brush.gameObject, -3, 0);
         Assert.Equal(1, eraser.active_paint_style);
         Assert.Same(style1, tip.check_component);
         Assert.True(scroll.horizontal);
+        brush.Functionality_Off();
     }
 }

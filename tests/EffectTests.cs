@@ -39,7 +39,9 @@ public class EffectTests
         var turn = World.Add<Rotation>(World.Sprite("turn")).gameObject;
         var once = World.Add<Rotation1>(World.Sprite("once"));
         once.zRotation = 90f;
-        var jelly = World.Add<JallyEffect>(World.Sprite("jelly")).gameObject;
+        var jelly = World.Add<JallyEffect>(World.Sprite("jelly"));
+        jelly.RotateEffectZ = 10f;
+        jelly.transform.eulerAngles = new Vector3(0f, 0f, 30f);
         var grow = World.Add<ScaleBtnEffect>(World.Sprite("grow")).gameObject;
         Host.Frame();
         Host.Run(1f);
@@ -51,6 +53,7 @@ public class EffectTests
         Host.Run(1f);
         Is.Near(0.85f, jelly.transform.localScale.x);
         Is.Near(1.2f, jelly.transform.localScale.y);
+        Assert.InRange(jelly.transform.eulerAngles.z, 39f, 41f);
         Assert.InRange(grow.transform.localScale.x, 1f, 1.2f);
     }
 
@@ -156,11 +159,15 @@ public class EffectTests
         Input.mousePosition = new Vector3(1920f, 540f, 0f);
         Host.Frame();
         Is.At(follower.gameObject, 10f / 3f, 0);
+        Assert.Equal(0f, follower.transform.position.z);
         Assert.NotEqual(0f, follower.transform.eulerAngles.z);
+        var sprite = hidden.GetComponent<SpriteRenderer>();
         hidden.gameObject.SendMessage("OnBecameInvisible");
-        Assert.False(hidden.GetComponent<SpriteRenderer>().enabled);
+        // The renderer stays on, since the engine reports only a rendered sprite as visible again.
+        Assert.True(sprite.enabled);
+        Assert.Equal(0f, sprite.color.a);
         hidden.gameObject.SendMessage("OnBecameVisible");
-        Assert.True(hidden.GetComponent<SpriteRenderer>().enabled);
+        Assert.Equal(1f, sprite.color.a);
     }
 
     [Fact]

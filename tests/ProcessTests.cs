@@ -155,14 +155,26 @@ public class ProcessTests
 
         var progress = second.GetComponent<CollissionScript1>();
         progress.collisionCounter = 5;
+        second.tool_working_sound = World.Add<AudioSource>(second.gameObject);
+        second.Where_To_Tool_Work = new GameObject("hint");
+        second.arrowSelf_position = new GameObject("rest").transform;
         World.Point(-3, -2);
         second.gameObject.SendMessage("OnMouseDown");
+        second.gameObject.SendMessage("OnMouseUp");
         Host.Run(0.3f);
         Assert.Equal(0, scene.stamps.transform.childCount);
         Assert.Equal(9, scene.empty.transform.childCount);
         Assert.Equal(9, progress.CollisionCounterLimit);
         Assert.Equal(0, progress.collisionCounter);
         Is.Near(1f / 9f, progress.green_image_value_temp);
+        Assert.False(second.tool_working_sound.isPlaying);
+        Assert.False(second.Where_To_Tool_Work.activeSelf);
+
+        second.gameObject.SendMessage("OnMouseDown");
+        Assert.True(second.tool_working_sound.isPlaying);
+        second.Functionality_Off();
+        Assert.False(second.tool_working_sound.isPlaying);
+        Assert.False(second.Where_To_Tool_Work.activeSelf);
     }
 
     [Fact]
@@ -214,6 +226,7 @@ public class ProcessTests
         wire.target_object = World.Add<ExitApplicatoin>(new GameObject("receiver")).gameObject;
         wire.function_Name = "ApplicationQuit1";
         wire.drag_couting_limit = 1;
+        wire.arrowSelf_position = new GameObject("rest").transform;
         Host.Frame();
 
         World.Point(-3, 0.5f);
@@ -235,6 +248,7 @@ public class ProcessTests
         Assert.Equal(0f, wire.tk2dAnimation.transform.localScale.x);
         Is.At(wire.gameObject, -3, 0);
         Assert.NotNull(GameObject.Find("WireRepairDialog").GetComponent<iTween>());
+        wire.Functionality_Off();
     }
 
     [Fact]
@@ -302,7 +316,7 @@ public class ProcessTests
         oil.Itween_time = 1f;
         oil.Itween_delay = 0f;
         oil.ScriptNumber = 1;
-        oil.things_scale = new[] { World.Sprite("oil drop") };
+        oil.things_scale = new[] { World.Sprite("oil drop"), World.Sprite("oil stain") };
         oil.things_scale[0].transform.localScale = Vector3.zero;
         oil.sprite_change = oil.gameObject;
         oil.folder_name = "bottles";

@@ -145,7 +145,7 @@ public class SceneTests
         World.New();
         var finalGirl = new GameObject("Final_Girl");
         var canvas = new GameObject("Canvas");
-        var named = Named("Button_Grid", "next_button (1))", "back_button (2))", "back_button (1)", "bottom-bar", "Active_Deactive",
+        var named = Named("Button_Grid", "next_button (1)", "back_button (2)", "back_button (1)", "bottom-bar", "Active_Deactive",
             "next_button", "back_button", "MakeUp_Girl", "Girl_9", "Home", "Replay", "more_game", "Male");
         var scene = World.Add<scene10>(new GameObject("scene"));
         scene.Loading_Bar = new GameObject("loading");
@@ -155,6 +155,8 @@ public class SceneTests
 
         scene.gameObject.SendMessage("next_button");
         Assert.True(scene.Loading_Bar.activeSelf);
+        Is.At(named[1], 5.16f, 4.58f);
+        Is.At(named[2], 5.16f, 4.58f);
         Assert.Same(canvas.transform, named[8].transform.parent);
         Is.Near(0.7f, named[12].transform.localScale.x);
         Assert.Contains("ad: unity ad", Host.Log);
