@@ -44,7 +44,7 @@ public class CollissionScript : MonoBehaviour {
                 
                 if (Particles)
                 {
-                    GameObject Particle = (GameObject)Instantiate(Particles, other.gameObject.transform.position, Quaternion.identity);
+                    GameObject Particle = Instantiate(Particles, other.gameObject.transform.position, Quaternion.identity);
                     Particle.GetComponent<Renderer>().sortingOrder = 100;
                 }
                 Destroy(other);
@@ -55,7 +55,7 @@ public class CollissionScript : MonoBehaviour {
                 {
                     if (Particles1)
                     {
-                        GameObject Particle1 = (GameObject)Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
+                        GameObject Particle1 = Instantiate(Particles1, other.gameObject.transform.position, Quaternion.identity);
                         Particle1.GetComponent<Renderer>().sortingOrder = 100;
                     }
                 }

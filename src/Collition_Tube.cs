@@ -43,7 +43,7 @@ public class Collition_Tube : MonoBehaviour {
                 }
                 if (Particles)
                 {
-                    GameObject Particle = (GameObject)Instantiate(Particles, other.gameObject.transform.position, Quaternion.identity);
+                    GameObject Particle = Instantiate(Particles, other.gameObject.transform.position, Quaternion.identity);
                     Particle.GetComponent<Renderer>().sortingOrder = 100;
                 }
                 // Only the collider is removed, so the faded piece stays visible but cannot enter

@@ -116,7 +116,7 @@ public class Drag1 : MonoBehaviour {
 				&& !GameManager.Instance.depthMaskObjectNotInstansited) {
 				// z 0 puts the paint on the scene plane. It is parented under the first child of
 				// the first paint target.
-				GameObject paint = (GameObject)Instantiate(paint_object, new Vector3(dragPosition.x, dragPosition.y, 0f), Quaternion.identity);
+				GameObject paint = Instantiate(paint_object, new Vector3(dragPosition.x, dragPosition.y, 0f), Quaternion.identity);
 				paint.transform.parent = color_paint_child[0].transform.GetChild(0).transform;
 				if (tool_fix_sound) {
 					if (GetComponent<AudioSource>() == null) {

@@ -136,7 +136,7 @@ public class Drag2 : MonoBehaviour {
 				if (paint_object) {
 					// Paint appears at the tool's first child, so the tool needs at least one
 					// child.
-					GameObject paint = (GameObject)Instantiate(paint_object, gameObject.transform.GetChild(0).gameObject.transform.position, Quaternion.identity);
+					GameObject paint = Instantiate(paint_object, gameObject.transform.GetChild(0).gameObject.transform.position, Quaternion.identity);
 					paint.transform.parent = color_paint_child[0].transform.GetChild(0).transform;
 				}
 				if (tool_fix_sound) {

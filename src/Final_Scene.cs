@@ -51,61 +51,61 @@ public class Final_Scene : MonoBehaviour
 		iTween.MoveTo(character,iTween.Hash("Position",character_position2.transform.position,"time",1f,"delay",0f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",gameObject));
 		yield return new WaitForSeconds(1f);
 		yahwithclapping.Play();
-		if((bool)Particles1)
+		if(Particles1)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles1,character_position2.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles1,character_position2.transform.position,Quaternion.identity);
 		}
-		if((bool)Particles2)
+		if(Particles2)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles2,character_position2.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles2,character_position2.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(1f);
 		goodjob.Play();
-		if((bool)Particles3)
+		if(Particles3)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles3,character_position2.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles3,character_position2.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position1.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position1.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position2.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position2.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position3.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position3.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position4.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position4.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position5.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position5.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position6.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position6.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
-		if((bool)Particles4)
+		if(Particles4)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles4,Particles4_position7.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles4,Particles4_position7.transform.position,Quaternion.identity);
 		}
 
 
 
 
 		DorbeVan.ShowChartboost();
-		if((bool)rate_us_popup)
+		if(rate_us_popup)
 		{
 			iTween.ScaleTo(rate_us_popup,iTween.Hash("scale",Vector3.one,"time",2f,"delay",1f,"easetype",iTween.EaseType.easeOutBounce,"oncomplete","not","oncompletetarget",gameObject));
 		}

@@ -16,7 +16,7 @@ public class Main_Manue : MonoBehaviour {
         ArrayPosition=new GameObject[Arrays.Length];
         for (int a=0;a<Arrays.Length;a++)
         {
-            ArrayPosition[a]=(GameObject)Instantiate(tempObjectUse,Arrays[a].transform.position,Quaternion.identity);
+            ArrayPosition[a]=Instantiate(tempObjectUse,Arrays[a].transform.position,Quaternion.identity);
         }
 
         // Moves button 0 up 20, button 1 left 20 and button 2 right 20, so Arrays needs at least
@@ -39,39 +39,39 @@ public class Main_Manue : MonoBehaviour {
         title_name.AddComponent<JallyEffect>();
 
 
-        GameObject obj=(GameObject)Instantiate(Particles4,title_name.transform.position,Quaternion.identity);
+        GameObject obj=Instantiate(Particles4,title_name.transform.position,Quaternion.identity);
         // Particle prefabs need a Renderer on the root; order 100 draws them above the menu.
         obj.GetComponent<Renderer>().sortingOrder=100;
 
 
-        GameObject obj1=(GameObject)Instantiate(Particles1,title_name.transform.position,Quaternion.identity);
+        GameObject obj1=Instantiate(Particles1,title_name.transform.position,Quaternion.identity);
         obj1.GetComponent<Renderer>().sortingOrder=100;
         iTween.MoveTo(Arrays[0],iTween.Hash("Position",ArrayPosition[0].transform.position,"time",2,"delay",1,"easeType",iTween.EaseType.easeOutBounce,"OnComplete","Coming_Buttons2","OnCompleteTarget",this.gameObject));
     }
 
     void Coming_Buttons2()
     {
-        GameObject obj=(GameObject)Instantiate(Particles3,Arrays[0].transform.position,Quaternion.identity);
+        GameObject obj=Instantiate(Particles3,Arrays[0].transform.position,Quaternion.identity);
         obj.GetComponent<Renderer>().sortingOrder=100;
         iTween.MoveTo(Arrays[1],iTween.Hash("Position",ArrayPosition[1].transform.position,"time",2,"delay",1,"easeType",iTween.EaseType.easeOutBounce,"OnComplete","Coming_Buttons3","OnCompleteTarget",this.gameObject));
     }
     void Coming_Buttons3()
     {
-        GameObject obj=(GameObject)Instantiate(Particles3,Arrays[1].transform.position,Quaternion.identity);
+        GameObject obj=Instantiate(Particles3,Arrays[1].transform.position,Quaternion.identity);
         obj.GetComponent<Renderer>().sortingOrder=100;
         iTween.MoveTo(Arrays[2],iTween.Hash("Position",ArrayPosition[2].transform.position,"time",2,"delay",1,"easeType",iTween.EaseType.easeOutBounce,"OnComplete","Coming_Buttons4","OnCompleteTarget",this.gameObject));
     }
 
     void Coming_Buttons4()
     {
-        GameObject obj=(GameObject)Instantiate(Particles3,Arrays[2].transform.position,Quaternion.identity);
+        GameObject obj=Instantiate(Particles3,Arrays[2].transform.position,Quaternion.identity);
         obj.GetComponent<Renderer>().sortingOrder=100;
     }
 
 
     void PlayGame()
     {
-        GameObject obj=(GameObject)Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
+        GameObject obj=Instantiate(Particles2,Arrays[0].transform.position,Quaternion.identity);
 
         // The burst is destroyed at the same 2 s mark when the next scene loads.
         Destroy(obj,2);

@@ -10,19 +10,19 @@ public class NextBack_Buttons : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		if(!(bool)GetComponent<tk2dButton>())
+		if(!GetComponent<tk2dButton>())
 		{
 			gameObject.AddComponent<tk2dButton>();
 		}
 		GetComponent<tk2dButton>().viewCamera= Camera.main;
-		GetComponent<tk2dButton>().targetObject=(GameObject)gameObject;
+		GetComponent<tk2dButton>().targetObject=gameObject;
 		GetComponent<tk2dButton>().ActionDown="Press_Button";
 	}
 	public void Press_Button()
 	{
-		if((bool)Particles)
+		if(Particles)
 			{
-				GameObject particles2=(GameObject)Instantiate(Particles,gameObject.transform.position,Quaternion.identity);
+				GameObject particles2=Instantiate(Particles,gameObject.transform.position,Quaternion.identity);
 			}
 		Invoke("Next_Scene",press_Delay);
 		

@@ -12,7 +12,7 @@ public class NextBack_Buttons1 : MonoBehaviour
 	void Start ()
 	{
 		gameObject.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(Next_Scene);
-		if((bool)Scroll_Tool)
+		if(Scroll_Tool)
 		{
 			Scroll_Tool=gameObject;
 		}
@@ -24,9 +24,9 @@ public class NextBack_Buttons1 : MonoBehaviour
 	}
 	public void Press_Button()
 	{
-		if((bool)Particles)
+		if(Particles)
 			{
-				GameObject particles2=(GameObject)Instantiate(Particles,gameObject.transform.position,Quaternion.identity);
+				GameObject particles2=Instantiate(Particles,gameObject.transform.position,Quaternion.identity);
 			}
 		Invoke("Next_Scene",press_Delay);
 		

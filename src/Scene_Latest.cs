@@ -22,7 +22,7 @@ public class Scene_Latest : MonoBehaviour
 
         for (int a = 0; a < Arrays.Length; a++)
         {
-            ArrayPosition[a] = (GameObject)Instantiate(tempObjectUse, Arrays[a].transform.position, Quaternion.identity);
+            ArrayPosition[a] = Instantiate(tempObjectUse, Arrays[a].transform.position, Quaternion.identity);
         }
 
         imgNumber = 2;
@@ -104,7 +104,7 @@ public class Scene_Latest : MonoBehaviour
 
     void Complete_Scene1()
     {
-        GameObject obj = (GameObject)Instantiate(Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
+        GameObject obj = Instantiate(Particles3, ArrayPosition[0].transform.position, Quaternion.identity);
         // Sorting order 100 draws the burst above the scene sprites; the prefab root needs a
         // Renderer.
         obj.GetComponent<Renderer>().sortingOrder = 100;

@@ -60,11 +60,11 @@ public class SetActiveAndDeAective : MonoBehaviour {
          // Particles spawn at Particles_position when set, otherwise at this object.
          if(Particles_position && Particles)
          {
-             GameObject obj=(GameObject)Instantiate(Particles,Particles_position.transform.position,Quaternion.identity);
+             GameObject obj=Instantiate(Particles,Particles_position.transform.position,Quaternion.identity);
          }
          else if(Particles)
          {
-             GameObject obj=(GameObject)Instantiate(Particles,this.gameObject.transform.position,Quaternion.identity);
+             GameObject obj=Instantiate(Particles,this.gameObject.transform.position,Quaternion.identity);
          }
     }
 }

@@ -6,12 +6,12 @@ public class Setting : MonoBehaviour
 	bool on_off=true;
 	void Start ()
 	{
-	if(!(bool)GetComponent<tk2dButton>())
+	if(!GetComponent<tk2dButton>())
 		{
 			gameObject.AddComponent<tk2dButton>();
 		}
 		GetComponent<tk2dButton>().viewCamera= Camera.main;
-		GetComponent<tk2dButton>().targetObject=(GameObject)gameObject;
+		GetComponent<tk2dButton>().targetObject=gameObject;
 		GetComponent<tk2dButton>().ActionDown="Setting_Button";
 	}
 	

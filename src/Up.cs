@@ -15,11 +15,11 @@ public class Up : MonoBehaviour
 	void Start ()
 	{
 		
-		if((bool)Particles)
+		if(Particles)
 		{
-			GameObject particles2=(GameObject)Instantiate(Particles,Particles_Position.transform.position,Quaternion.identity);
+			GameObject particles2=Instantiate(Particles,Particles_Position.transform.position,Quaternion.identity);
 		}
-		if((bool)Tools_Position)
+		if(Tools_Position)
 		{
 			iTween.MoveTo(coming_out_obj,iTween.Hash("position",Tools_Position.position,"time",1f,"delay",Itween_delay,"easetype",iTween.EaseType.easeInBack,"oncomplete","Process","oncompletetarget",gameObject));
 		}
