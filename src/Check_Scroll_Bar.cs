@@ -47,9 +47,6 @@ public class Check_Scroll_Bar : EventTrigger
 	 }
 	 public override void OnEndDrag(PointerEventData data)
 	 {
-		 Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y,screenPoint.z);
-		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint)+offset;
-		
 		if(values>=currentPositionValues+2f)
 		{
 			Debug.Log("this maxmimum values....."+counter);

@@ -13,7 +13,7 @@ public class Coins_Script : MonoBehaviour {
 		 iTween.MoveTo (gameObject, iTween.Hash ("Position", GameObject.Find ("coin_position").transform.position, "time", 1f, "delay", 0f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "Complete_Process", "oncompletetarget", gameObject));
 
 		if (particles1) {
-			GameObject clone = Instantiate (particles1, gameObject.transform.position, Quaternion.identity);
+			Instantiate (particles1, gameObject.transform.position, Quaternion.identity);
 		}
 
 		

@@ -48,7 +48,7 @@ public class CollissionScript1 : MonoBehaviour {
 				iTween.ColorTo (other.gameObject, iTween.Hash ("a", Alpha_Value, "time", itween_time, "delay", itween_delay, "oncomplete", "not", "oncompletetarget", gameObject));
 				if (Particles) {
 
-					GameObject clone = Instantiate (Particles,other.gameObject.transform.position, Quaternion.identity);
+					Instantiate (Particles,other.gameObject.transform.position, Quaternion.identity);
 				}
 
 				// Only the collider is removed, so the area cannot count twice while its fade
@@ -95,7 +95,7 @@ public class CollissionScript1 : MonoBehaviour {
 
 				if (coin) {
 
-					GameObject clone = Instantiate (coin,gameObject.transform.position, Quaternion.identity);
+					Instantiate (coin,gameObject.transform.position, Quaternion.identity);
 				}
 
 

@@ -127,8 +127,6 @@ public class Drag_Cleaning : MonoBehaviour{
 		mouse_down = true;
 		// The offset keeps the grab point under the cursor, so the tool doesn't jump to it.
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		Vector3 curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 
 		// setPosOnUP is a static Vector2. All tools share it, and z is dropped.
 		setPosOnUP = gameObject.transform.position;
@@ -282,7 +280,7 @@ public class Drag_Cleaning : MonoBehaviour{
 
 		if (Particles) {
 		
-			GameObject clone = Instantiate (Particles, gameObject.transform.position, Quaternion.identity);
+			Instantiate (Particles, gameObject.transform.position, Quaternion.identity);
 
 
 		}
@@ -671,8 +669,6 @@ public class Drag_Cleaning : MonoBehaviour{
 	void OnMouseDown1(){
 
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		Vector3 curScreenPoint = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 
 // test keeps the grid from being built twice until the reset branch clears it.
 if (!test) {

@@ -91,7 +91,7 @@ public class Drag_Latest1 : MonoBehaviour {
 
 		if(toolPick_Particles)
 		{
-			GameObject Toolparticle = Instantiate(toolPick_Particles ,this.gameObject.transform.position,Quaternion.identity) ;
+			Instantiate(toolPick_Particles ,this.gameObject.transform.position,Quaternion.identity) ;
 		}
 		if(arrowNext_position)
 		{
@@ -164,7 +164,7 @@ public class Drag_Latest1 : MonoBehaviour {
 
 									if(fixed_Particles)
 									{
-										GameObject FixedParticle = Instantiate(fixed_Particles ,this.gameObject.transform.position,Quaternion.identity) ;
+										Instantiate(fixed_Particles ,this.gameObject.transform.position,Quaternion.identity) ;
 									}
 									if(fixed_object_parent)
 									{

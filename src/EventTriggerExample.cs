@@ -70,7 +70,7 @@ public class EventTriggerExample : EventTrigger
 		}
 		
 		if (toolPick_Particles) {
-					var dummyToolPicks = Instantiate (toolPick_Particles, gameObject.transform.position, Quaternion.identity);		
+					Instantiate (toolPick_Particles, gameObject.transform.position, Quaternion.identity);		
 		
 		}	
 		if (arrowNext_position) {
@@ -157,7 +157,7 @@ public class EventTriggerExample : EventTrigger
 								}
 								
 								if (fixed_Particles) {
-									var dummyObj = Instantiate (fixed_Particles, gameObject.transform.position, Quaternion.identity);		
+									Instantiate (fixed_Particles, gameObject.transform.position, Quaternion.identity);		
 		
 		
 								}

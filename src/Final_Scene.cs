@@ -53,52 +53,52 @@ public class Final_Scene : MonoBehaviour
 		yahwithclapping.Play();
 		if(Particles1)
 		{
-			GameObject particles2=Instantiate(Particles1,character_position2.transform.position,Quaternion.identity);
+			Instantiate(Particles1,character_position2.transform.position,Quaternion.identity);
 		}
 		if(Particles2)
 		{
-			GameObject particles2=Instantiate(Particles2,character_position2.transform.position,Quaternion.identity);
+			Instantiate(Particles2,character_position2.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(1f);
 		goodjob.Play();
 		if(Particles3)
 		{
-			GameObject particles2=Instantiate(Particles3,character_position2.transform.position,Quaternion.identity);
+			Instantiate(Particles3,character_position2.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position1.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position1.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position2.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position2.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position3.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position3.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position4.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position4.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position5.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position5.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position6.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position6.transform.position,Quaternion.identity);
 		}
 		yield return new WaitForSeconds(0.2f);
 		if(Particles4)
 		{
-			GameObject particles2=Instantiate(Particles4,Particles4_position7.transform.position,Quaternion.identity);
+			Instantiate(Particles4,Particles4_position7.transform.position,Quaternion.identity);
 		}
 
 

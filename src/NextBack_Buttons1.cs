@@ -26,7 +26,7 @@ public class NextBack_Buttons1 : MonoBehaviour
 	{
 		if(Particles)
 			{
-				GameObject particles2=Instantiate(Particles,gameObject.transform.position,Quaternion.identity);
+				Instantiate(Particles,gameObject.transform.position,Quaternion.identity);
 			}
 		Invoke("Next_Scene",press_Delay);
 		

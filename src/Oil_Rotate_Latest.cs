@@ -131,7 +131,7 @@ public class Oil_Rotate_Latest : MonoBehaviour {
 	{
 		if(action_complete_particles)
 		{
-			GameObject Actioncomplete = Instantiate(action_complete_particles ,this.gameObject.transform.position,Quaternion.identity) ;
+			Instantiate(action_complete_particles ,this.gameObject.transform.position,Quaternion.identity) ;
 		}
 		Process_Complete();
 

@@ -42,7 +42,7 @@ public class Result_img : MonoBehaviour {
 		}
 		if(Particles)
 		{
-			GameObject particles2 = Instantiate(Particles ,this.gameObject.transform.position,Quaternion.identity) ;
+			Instantiate(Particles ,this.gameObject.transform.position,Quaternion.identity) ;
 		}
 
 		if(tool_fix_sound)

@@ -60,11 +60,11 @@ public class SetActiveAndDeAective : MonoBehaviour {
          // Particles spawn at Particles_position when set, otherwise at this object.
          if(Particles_position && Particles)
          {
-             GameObject obj=Instantiate(Particles,Particles_position.transform.position,Quaternion.identity);
+             Instantiate(Particles,Particles_position.transform.position,Quaternion.identity);
          }
          else if(Particles)
          {
-             GameObject obj=Instantiate(Particles,this.gameObject.transform.position,Quaternion.identity);
+             Instantiate(Particles,this.gameObject.transform.position,Quaternion.identity);
          }
     }
 }

@@ -89,12 +89,12 @@ public class Sprite_Change_Best : MonoBehaviour
         }
         if (Particles1)
         {
-            GameObject obj = Instantiate(Particles1, sprite_change.transform.position, Quaternion.identity);
+            Instantiate(Particles1, sprite_change.transform.position, Quaternion.identity);
         }
 
         if (Particles)
         {
-            GameObject obj = Instantiate(Particles, sprite_change.transform.position, Quaternion.identity);
+            Instantiate(Particles, sprite_change.transform.position, Quaternion.identity);
         }
 
         // sprite_name cycles from start_sprite_value up to limit_sprite - 1, so start 1 and limit

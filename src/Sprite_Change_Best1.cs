@@ -92,7 +92,7 @@ public class Sprite_Change_Best1 : MonoBehaviour
         }
         if (Particles1)
         {
-            GameObject obj = Instantiate(Particles1, sprite_change.transform.position, Quaternion.identity);
+            Instantiate(Particles1, sprite_change.transform.position, Quaternion.identity);
         }
 
 

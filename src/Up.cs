@@ -17,7 +17,7 @@ public class Up : MonoBehaviour
 		
 		if(Particles)
 		{
-			GameObject particles2=Instantiate(Particles,Particles_Position.transform.position,Quaternion.identity);
+			Instantiate(Particles,Particles_Position.transform.position,Quaternion.identity);
 		}
 		if(Tools_Position)
 		{

@@ -120,7 +120,7 @@ public class Wire_Drag_Latest : MonoBehaviour
 
         if (toolPick_Particles)
         {
-            GameObject obj1 = Instantiate(toolPick_Particles, this.gameObject.transform.position, Quaternion.identity);
+            Instantiate(toolPick_Particles, this.gameObject.transform.position, Quaternion.identity);
         }
 
 
@@ -270,7 +270,7 @@ public class Wire_Drag_Latest : MonoBehaviour
 
                                 if (fixed_Particles)
                                 {
-                                    GameObject obj = Instantiate(fixed_Particles, Rects[1].transform.position, Quaternion.identity);
+                                    Instantiate(fixed_Particles, Rects[1].transform.position, Quaternion.identity);
 
                                 }
 
@@ -279,7 +279,7 @@ public class Wire_Drag_Latest : MonoBehaviour
                                     // Needs scene objects named wiresBase, WireRepairDialog,
                                     // stove_fire, stove_fire1 and lighter_fire; a missing name
                                     // makes Find return null and the access throw.
-                                    GameObject obj2 = Instantiate(Particles4, GameObject.Find("wiresBase").transform.position, Quaternion.identity);
+                                    Instantiate(Particles4, GameObject.Find("wiresBase").transform.position, Quaternion.identity);
 
                                 }
 

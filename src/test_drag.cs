@@ -63,7 +63,7 @@ public class test_drag : EventTrigger {
 		}
 
 		if (toolPick_Particles) {
-			GameObject toolPick_Particles_instance  = Instantiate (toolPick_Particles ,gameObject.transform.position,Quaternion.identity);
+			Instantiate (toolPick_Particles ,gameObject.transform.position,Quaternion.identity);
 		}
 
 		if (arrowNext_position) {
@@ -143,7 +143,7 @@ public class test_drag : EventTrigger {
 										}
 
 										if (fixed_Particles) {
-											GameObject fixed_Particles_instance = Instantiate (fixed_Particles, gameObject.transform.position, Quaternion.identity);
+											Instantiate (fixed_Particles, gameObject.transform.position, Quaternion.identity);
 										}
 
 										if (fixed_object_parent) {
