@@ -53,7 +53,7 @@ public class Drag_Cleaning : MonoBehaviour{
 	public GameObject limit_object_instantiate;
    public GameObject empty;
 	public GameObject instaniate_position;
-	bool test;
+	bool grid_built;
 	bool mouse_down;
 	public bool reset_on_off ;
 	public GameObject instaniate_objet;
@@ -212,8 +212,8 @@ public class Drag_Cleaning : MonoBehaviour{
 
 
 
-				// Clearing test lets OnMouseDown1 build the grid again.
-				test = false;
+				// Clearing grid_built lets OnMouseDown1 build the grid again.
+				grid_built = false;
 
 				OnMouseDown1 ();
 
@@ -670,10 +670,10 @@ public class Drag_Cleaning : MonoBehaviour{
 
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 
-// test keeps the grid from being built twice until the reset branch clears it.
-if (!test) {
+// grid_built keeps the grid from being built twice until the reset branch clears it.
+if (!grid_built) {
 			
-	test = true;
+	grid_built = true;
 	for (float i = Rects [0].GetComponent<Renderer> ().bounds.min.x; i <= Rects [0].GetComponent<Renderer> ().bounds.max.x; i = i + 1) {
 
 

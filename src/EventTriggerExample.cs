@@ -133,9 +133,9 @@ public class EventTriggerExample : EventTrigger
 							if (tool_fix_sound) {
 								
 								if (GetComponent<AudioSource>() == null) {
-								var gameObj = gameObject.AddComponent<AudioSource> ();
+								var source = gameObject.AddComponent<AudioSource> ();
 								
-								gameObj.playOnAwake = false;										
+								source.playOnAwake = false;										
 								}
 								GetComponent<AudioSource>().PlayOneShot(tool_fix_sound);			
 							}	

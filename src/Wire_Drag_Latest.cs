@@ -61,8 +61,8 @@ public class Wire_Drag_Latest : MonoBehaviour
         {
             // The added source is the one PlayOneShot uses only when the object had no AudioSource
             // before, since GetComponent returns the first one.
-            AudioSource temp = this.gameObject.AddComponent<AudioSource>();
-            temp.playOnAwake = false;
+            AudioSource source = this.gameObject.AddComponent<AudioSource>();
+            source.playOnAwake = false;
 
             this.GetComponent<AudioSource>().PlayOneShot(tool_voice_sound);
         }
