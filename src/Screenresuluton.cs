@@ -9,7 +9,7 @@ public class Screenresuluton : MonoBehaviour {
 
         // At 1920x1080 the value is 0.5625 - 0.75 = -0.1875, scaled to -0.15, which widens x by
         // 0.15.
-        float yAxisValue=(float)Screen.height/(float)Screen.width -0.75f;
+        float yAxisValue=(float)Screen.height/Screen.width -0.75f;
 
         if(Mathf.Abs(yAxisValue)>0.1f)
         {
